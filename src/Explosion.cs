@@ -1,0 +1,29 @@
+using System.Collections;
+using UnityEngine;
+
+public class Explosion : MonoBehaviour
+{
+	public float life_time;
+
+	public float speed;
+
+	private void Start()
+	{
+		StartCoroutine(die(life_time));
+		// Pulling z 5 units toward the camera draws the explosion in front of sprites at the same
+		// depth.
+		base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - 5f);
+	}
+
+	private void Update()
+	{
+		// Moves up in local space, so a rotated explosion rises along its own axis.
+		base.transform.Translate(Vector2.up * speed * Time.deltaTime);
+	}
+
+	public IEnumerator die(float time)
+	{
+		yield return new WaitForSeconds(time);
+		Object.Destroy(base.gameObject);
+	}
+}
