@@ -24,6 +24,7 @@ public class GazeController : MonoBehaviour {
 	public void getDamage (int damage) {
 		life -= damage;
         StartCoroutine (Flash ());
+        Instantiate (hit_damage, this.transform.position, Quaternion.identity);
 		// Any hit that leaves life at zero or below calls die again, so each boss branch checks a
 		// state flag to run its death sequence only once.
 		if (life <= 0) {
