@@ -43,9 +43,11 @@ public class GazeController : MonoBehaviour {
         }
         else if (this.gameObject.tag == "Boss") {
             // Setting boss_state to 3 both marks the boss as dying and stops its firing, since
-            // Update only fires in states 0, 1 and 2.
+            // Update only fires in states 0, 1 and 2; the Star Gazer's pattern switching is stopped
+            // so that it can't set another state.
             if (GameObject.Find("StarGazer") && this.gameObject.GetComponent<StarGazerController>().boss_state != 3) {
                     StartCoroutine (BossExplosion ());
+                    this.gameObject.GetComponent<StarGazerController> ().StopAllCoroutines ();
                     this.gameObject.GetComponent<StarGazerController> ().boss_state = 3;
                     this.gameObject.GetComponent<BulletHellParallax> ().parallax_speed = 3;
                     GameManager.instance.addScore(score);

@@ -11,7 +11,7 @@ namespace UnityEngine {
 		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<GameObject> doomed = new List<GameObject>();
 		internal static string next;
-		static List<Routine> routines = new List<Routine>();
+		internal static List<Routine> routines = new List<Routine>();
 		static Dictionary<string, Action> builders = new Dictionary<string, Action>();
 
 		public static int frame;
@@ -74,7 +74,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in Scripts())
 				if (script.started && script.gameObject.active) Send(script, "Update");
 			foreach (Routine routine in routines.ToArray())
-				if (routine.owner.gameObject.destroyed || (routine.Due() && !routine.Next())) routines.Remove(routine);
+				if (routines.Contains(routine) && (routine.owner.gameObject.destroyed || (routine.Due() && !routine.Next()))) routines.Remove(routine);
 			Flush();
 			if (next != null) {
 				string name = next;
@@ -115,7 +115,7 @@ namespace UnityEngine {
 			if (routine.Next()) routines.Add(routine);
 		}
 
-		class Routine {
+		internal class Routine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			int yielded;

@@ -129,6 +129,8 @@ namespace UnityEngine {
 
 		/// <summary>Runs at once up to the first yield, then on from frame to frame.</summary>
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
+
+		public void StopAllCoroutines() { Engine.routines.RemoveAll(routine => routine.owner == this); }
 	}
 
 	public class Transform : Component {
