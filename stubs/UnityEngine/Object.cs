@@ -135,7 +135,7 @@ namespace UnityEngine {
 
 	public class Transform : Component {
 		public Vector3 localPosition;
-		public Quaternion rotation = Quaternion.identity;
+		internal Quaternion rotation = Quaternion.identity;
 		internal Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
 

@@ -23,7 +23,7 @@ namespace UnityEngine {
 	}
 
 	public class Camera : Component {
-		public float orthographicSize = 5;
+		const float orthographicSize = 5;
 
 		/// <summary>The camera tagged MainCamera.</summary>
 		public static Camera main { get { return Engine.scene.Find(go => go.tag == "MainCamera" && go.active)?.GetComponent<Camera>(); } }
