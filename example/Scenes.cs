@@ -85,8 +85,9 @@ public static class Scenes {
 	static GameObject Shot(string name, int layer) {
 		GameObject shot = new GameObject(name);
 		shot.layer = layer;
-		shot.AddComponent<CircleCollider2D>().isTrigger = true;
-		shot.GetComponent<CircleCollider2D>().radius = 0.15f;
+		CircleCollider2D collider = shot.AddComponent<CircleCollider2D>();
+		collider.isTrigger = true;
+		collider.radius = 0.15f;
 		if (layer == EnemyShots) {
 			shot.tag = "Enemy";
 			shot.AddComponent<DamageDealler>().damage = 1;

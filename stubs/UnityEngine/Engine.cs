@@ -52,7 +52,7 @@ namespace UnityEngine {
 			foreach (GameObject go in scene.ToArray())
 				if (go.transform.parent == null && !go.kept) go.Remove();
 			builders[name]();
-			Awake();
+			Awake(scene);
 			Flush();
 		}
 
@@ -64,14 +64,14 @@ namespace UnityEngine {
 			frame++;
 			Input.held = new HashSet<KeyCode>(keys);
 			Time.clock += Time.deltaTime;
-			Awake();
-			foreach (MonoBehaviour script in Scripts())
+			Awake(scene);
+			foreach (MonoBehaviour script in Scripts(scene))
 				if (script.awoken && !script.started && script.gameObject.active) {
 					script.started = true;
 					Send(script, "Start");
 				}
 			Physics2D.Step();
-			foreach (MonoBehaviour script in Scripts())
+			foreach (MonoBehaviour script in Scripts(scene))
 				if (script.started && script.gameObject.active) Send(script, "Update");
 			foreach (Routine routine in routines.ToArray())
 				if (routines.Contains(routine) && (routine.owner.gameObject.destroyed || (routine.Due() && !routine.Next()))) routines.Remove(routine);
@@ -84,15 +84,16 @@ namespace UnityEngine {
 			Input.before = Input.held;
 		}
 
-		internal static void Awake() {
-			foreach (MonoBehaviour script in Scripts())
+		/// <summary>Runs Awake on the scripts of these objects that are active and not yet awake.</summary>
+		internal static void Awake(IEnumerable<GameObject> objects) {
+			foreach (MonoBehaviour script in Scripts(objects))
 				if (!script.awoken && script.gameObject.active) {
 					script.awoken = true;
 					Send(script, "Awake");
 				}
 		}
 
-		static List<MonoBehaviour> Scripts() { return scene.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList(); }
+		static List<MonoBehaviour> Scripts(IEnumerable<GameObject> objects) { return objects.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList(); }
 
 		static void Flush() {
 			foreach (GameObject go in doomed) go.Remove();

@@ -19,10 +19,11 @@ namespace UnityEngine {
 		/// <summary>Copies the original's object with its components and children into the scene, and runs Awake.</summary>
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
 			GameObject source = original as GameObject ?? (original as Component).gameObject;
+			int first = Engine.scene.Count;
 			GameObject copy = source.Copy(null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			Engine.Awake();
+			Engine.Awake(Engine.scene.GetRange(first, Engine.scene.Count - first));
 			return original is GameObject ? copy as T : copy.components[source.components.IndexOf(original as Component)] as T;
 		}
 
