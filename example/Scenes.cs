@@ -39,7 +39,6 @@ public static class Scenes {
 		enemyShot.AddComponent<Shoot1>().speed = -5;
 		aimedShot = Shot("Enemy_Shoot2", EnemyShots);
 		aimedShot.AddComponent<Shoot2>().speed = 4;
-		aimedShot.AddComponent<DestroyOnLeave>();
 		explosion1 = Blast("Explosion_1", 0.5f);
 		explosion2 = Blast("Explosion_2", -0.5f);
 		HitDamage text = Engine.Prefab(new GameObject("HitDamage")).AddComponent<HitDamage>();

@@ -41,9 +41,9 @@ public class BalloonDude : MonoBehaviour
 		{
 			return;
 		}
-		// Reversal fires each frame beyond the band, so an enemy pushed far past it can jitter
-		// rather than return.
-		if (vector.y > 0.8f || vector.y < 0.2f)
+		// Reversal fires only while moving outward beyond the band, so an enemy pushed far past it
+		// returns rather than jitters.
+		if ((vector.y > 0.8f && vertical_speed > 0f) || (vector.y < 0.2f && vertical_speed < 0f))
 		{
 			vertical_speed *= -1f;
 		}

@@ -160,9 +160,11 @@ public class GameManager : MonoBehaviour
 			tips.SetActive (true);
 			if (Input.GetKeyDown (KeyCode.Return) || Input.GetKeyDown (KeyCode.KeypadEnter) || Input.GetKeyDown (KeyCode.Z)) {
 				// The stage index is set before the fade starts, because fadeOut reads it only
-				// after the fade completes.
+				// after the fade completes; clearing the state keeps a second press from starting
+				// another fade.
 				fase_atual = 1;
 				StartCoroutine (fadeOut ());
+				game_state = "";
 				start.Play ();
 			}
 			break;

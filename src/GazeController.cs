@@ -25,8 +25,8 @@ public class GazeController : MonoBehaviour {
 		life -= damage;
         StartCoroutine (Flash ());
         Instantiate (hit_damage, this.transform.position, Quaternion.identity);
-		// Any hit that leaves life at zero or below calls die again, so each boss branch checks a
-		// state flag to run its death sequence only once.
+		// Any hit that leaves life at zero or below calls die again, so each branch checks a flag
+		// to run its death sequence only once.
 		if (life <= 0) {
             die();
         }
@@ -61,9 +61,10 @@ public class GazeController : MonoBehaviour {
             }
         }
 
-        else if (this.gameObject.tag=="Enemy") {
+        else if (this.gameObject.tag=="Enemy" && enabled) {
             // Regular enemies die at once: four explosions at random angles, then the object is
-            // removed.
+            // removed; disabling the script keeps a second hit in the same frame from dying again.
+            enabled = false;
             Instantiate (explosion_1, this.transform.position, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));
             Instantiate (explosion_2, this.transform.position, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));
             Instantiate (explosion_1, this.transform.position, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));

@@ -44,8 +44,8 @@ public class PlayerController : MonoBehaviour {
             return;
 
         // Death is checked against the displayed bar, not life, so the player explodes only once
-        // the animated bar has drained to zero.
-        if (life_bar.fillAmount <= 0) {
+        // the animated bar has drained to within 0.01 of zero; easing never reaches a life of zero.
+        if (life_bar.fillAmount <= 0.01f) {
             Instantiate (explosion_1, this.transform.position, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));
             Instantiate (explosion_2, this.transform.position, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));
             Instantiate (explosion_1, this.transform.position, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));

@@ -22,8 +22,9 @@ public class PressStart : MonoBehaviour {
         alpha -= speed * Time.deltaTime;
 
         // Alpha can step slightly past 0 or 1 before the sign flips; a colour keeps it within
-        // range when drawn.
-        if (alpha <= 0f || alpha >= 1f){
+        // range when drawn. The sign flips only while alpha still moves outward, so a long frame
+        // can't leave it flipping back and forth out of range.
+        if ((alpha <= 0f && speed > 0) || (alpha >= 1f && speed < 0)){
             speed *= -1;
         }
     }

@@ -21,6 +21,11 @@ public class Shoot2 : MonoBehaviour {
 	void Update () {
         if (GameManager.instance.game_state == "Defeated")
             return;
+        Vector3 screen_pos = Camera.main.WorldToViewportPoint(transform.position);
+        if (screen_pos.x <= -0.1) Destroy(this.gameObject);
+        if (screen_pos.x >= 1.1) Destroy(this.gameObject);
+        if (screen_pos.y >= 1.1) Destroy(this.gameObject);
+        if (screen_pos.y <= -0.1) Destroy(this.gameObject);
         transform.Translate(goal * speed * Time.deltaTime);
     }
 }

@@ -44,8 +44,12 @@ public class GameTests {
 		AudioSource sound = first.start;
 		Play("Return", "Return", "wait 1");
 		Assert.True(Shows("Tips"));
-		Play("Return", "wait 80");
+		Play("Return", "Return");
+		while (Manager.game_state != "Stage01" && Engine.frame < 100) Play("wait 1");
+		GameObject ship = GameObject.Find("Player");
+		Play("wait 80");
 		Assert.Equal("Stage01", Manager.game_state);
+		Assert.True(ship);
 		Assert.Same(first, Manager);
 		Assert.True(sound);
 		Assert.Equal(1, Engine.objects.Count(go => go.GetComponent<GameManager>()));
@@ -155,11 +159,11 @@ public class GameTests {
 		Play("wait 1");
 		Assert.Equal(0.9f, ship.life, 4);
 		Play("wait 120");
-		ship.life = 0.1f;
+		ship.life = 0.2f;
 		ship.transform.position = GameObject.Find("AceGaze").transform.position;
 		Play("wait 1");
-		Assert.Equal(-0.1f, ship.life, 4);
-		Play("wait 120");
+		Assert.Equal(0f, ship.life);
+		Play("wait 60");
 		Assert.Equal("Defeated", Manager.game_state);
 		Assert.False(ship);
 		Assert.True(Shows("Defeated_Continue_Selected") && !Shows("Defeated_Quit_Selected"));

@@ -72,7 +72,7 @@ namespace UnityEngine {
 				}
 			Physics2D.Step();
 			foreach (MonoBehaviour script in Scripts(scene))
-				if (script.started && script.gameObject.active) Send(script, "Update");
+				if (script.started && script.enabled && script.gameObject.active) Send(script, "Update");
 			foreach (Routine routine in routines.ToArray())
 				if (routines.Contains(routine) && (routine.owner.gameObject.destroyed || (routine.Due() && !routine.Next()))) routines.Remove(routine);
 			Flush();

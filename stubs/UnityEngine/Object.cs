@@ -127,6 +127,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Component {
 		internal bool awoken, started;
+		public bool enabled = true;
 
 		/// <summary>Runs at once up to the first yield, then on from frame to frame.</summary>
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
