@@ -25,20 +25,20 @@ public class AceGazeController : MonoBehaviour
 	private void Start()
 	{
 		StartCoroutine(ShootDelay(shoot_delay));
-		if (Camera.main.WorldToScreenPoint(base.transform.position).y > (float)(Screen.height / 2))
+		if (Camera.main.WorldToScreenPoint(transform.position).y > Screen.height / 2)
 		{
-			speed = 0f - speed;
+			speed = -speed;
 		}
 	}
 
 	private void Update()
 	{
-		if (!(GameManager.instance.game_state == "Defeated"))
+		if (GameManager.instance.game_state != "Defeated")
 		{
-			Vector3 vector = Camera.main.WorldToViewportPoint(base.transform.position);
+			Vector3 vector = Camera.main.WorldToViewportPoint(transform.position);
 			// Viewport y above 0.75 or below 0.25 decelerates by accel each frame, turning the
 			// bounce smoothly; between those bands speed snaps to plus or minus max_speed.
-			if (vector.y >= 0.75f && speed > 0f - max_speed)
+			if (vector.y >= 0.75f && speed > -max_speed)
 			{
 				speed -= accel;
 			}
@@ -54,17 +54,17 @@ public class AceGazeController : MonoBehaviour
 				}
 				if (speed < 0f)
 				{
-					speed = 0f - max_speed;
+					speed = -max_speed;
 				}
 			}
 			// Fires only once the enemy is on screen horizontally; ShootDelay clears can_shoot at
 			// once, so one shot per delay.
 			if (can_shoot && vector.x < 1f)
 			{
-				Object.Instantiate(shoot, spawn_shoot.position, Quaternion.identity);
+				Instantiate(shoot, spawn_shoot.position, Quaternion.identity);
 				StartCoroutine(ShootDelay(shoot_delay));
 			}
-			base.transform.Translate(0f, speed * Time.deltaTime, 0f);
+			transform.Translate(0f, speed * Time.deltaTime, 0f);
 		}
 	}
 

@@ -31,7 +31,7 @@ public class BalloonDude : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 vector = Camera.main.WorldToViewportPoint(base.transform.position);
+		Vector3 vector = Camera.main.WorldToViewportPoint(transform.position);
 		// Music switch is requested every frame while on screen, not once.
 		if (vector.x <= 1f)
 		{
@@ -50,13 +50,13 @@ public class BalloonDude : MonoBehaviour
 		if (vector.x <= 0.8f)
 		{
 			// Stopping the parallax freezes the boss at 0.8 of the viewport while it fights.
-			base.gameObject.GetComponent<BulletHellParallax>().parallax_speed = 0f;
+			gameObject.GetComponent<BulletHellParallax>().parallax_speed = 0f;
 			player.GetComponent<PlayerController>().boss_fight = true;
 			if (can_shoot)
 			{
 				StartCoroutine(shoot3());
 			}
-			base.transform.Translate(0f, vertical_speed * Time.deltaTime, 0f);
+			transform.Translate(0f, vertical_speed * Time.deltaTime, 0f);
 		}
 	}
 
@@ -81,9 +81,9 @@ public class BalloonDude : MonoBehaviour
 			if (i % 30 == 0)
 			{
 				offset += acress;
-				Object.Instantiate(shoot, spawn_position.position, Quaternion.Euler(0f, 0f, 30 + offset));
-				Object.Instantiate(shoot, spawn_position.position, Quaternion.Euler(0f, 0f, 0 + offset));
-				Object.Instantiate(shoot, spawn_position.position, Quaternion.Euler(0f, 0f, 60 + offset));
+				Instantiate(shoot, spawn_position.position, Quaternion.Euler(0f, 0f, 30 + offset));
+				Instantiate(shoot, spawn_position.position, Quaternion.Euler(0f, 0f, 0 + offset));
+				Instantiate(shoot, spawn_position.position, Quaternion.Euler(0f, 0f, 60 + offset));
 			}
 			yield return new WaitForEndOfFrame();
 		}

@@ -10,14 +10,14 @@ public class BulletHellParallax : MonoBehaviour
 
 	private void Update()
 	{
-		if (!(GameManager.instance.game_state == "Defeated"))
+		if (GameManager.instance.game_state != "Defeated")
 		{
-			base.transform.Translate(parallax_speed * Time.deltaTime, 0f, 0f);
+			transform.Translate(parallax_speed * Time.deltaTime, 0f, 0f);
 			// Objects named EndStage are kept so the stage-end check can still run after scrolling
 			// past.
-			if (Camera.main.WorldToViewportPoint(base.transform.position).x < -0.1f && base.gameObject.name != "EndStage")
+			if (Camera.main.WorldToViewportPoint(transform.position).x < -0.1f && gameObject.name != "EndStage")
 			{
-				Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 			}
 		}
 	}

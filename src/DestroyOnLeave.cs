@@ -10,9 +10,9 @@ public class DestroyOnLeave : MonoBehaviour
 	{
 		// Removed as soon as the centre crosses the left edge, unlike the -0.1 margin used by
 		// parallax objects.
-		if (Camera.main.WorldToViewportPoint(base.transform.position).x < 0f)
+		if (Camera.main.WorldToViewportPoint(transform.position).x < 0f)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

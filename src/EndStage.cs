@@ -6,10 +6,10 @@ public class EndStage : MonoBehaviour
 	{
 		// Screen-space x, in pixels, so this needs the marker at or left of the screen's first
 		// half-pixel, and both bosses gone.
-		if (Camera.main.WorldToScreenPoint(base.transform.position).x <= 0.5f && !GameObject.Find("PlaneDude") && !GameObject.Find("SuperDude"))
+		if (Camera.main.WorldToScreenPoint(transform.position).x <= 0.5f && !GameObject.Find("PlaneDude") && !GameObject.Find("SuperDude"))
 		{
 			GameManager.instance.fim();
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

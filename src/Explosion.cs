@@ -12,18 +12,18 @@ public class Explosion : MonoBehaviour
 		StartCoroutine(die(life_time));
 		// Pulling z 5 units toward the camera draws the explosion in front of sprites at the same
 		// depth.
-		base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z - 5f);
+		transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - 5f);
 	}
 
 	private void Update()
 	{
 		// Moves up in local space, so a rotated explosion rises along its own axis.
-		base.transform.Translate(Vector2.up * speed * Time.deltaTime);
+		transform.Translate(Vector2.up * speed * Time.deltaTime);
 	}
 
 	public IEnumerator die(float time)
 	{
 		yield return new WaitForSeconds(time);
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }
