@@ -115,8 +115,8 @@ public class GazeController : MonoBehaviour {
 
          for(int i = 0 ; i < end_explosion; i++) {
              if (i % 13 == 0) {
-                GameObject exp1 = Instantiate (explosion_1, pos, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360)))) as GameObject;
-                GameObject exp2 = Instantiate (explosion_2, pos, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360)))) as GameObject;
+                GameObject exp1 = Instantiate (explosion_1, pos, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));
+                GameObject exp2 = Instantiate (explosion_2, pos, Quaternion.Euler (new Vector3 (0, 0, Random.Range (0, 360))));
                 exp1.GetComponent<Explosion>().life_time = 1f;
                 exp2.GetComponent<Explosion>().life_time = 1f;
              }

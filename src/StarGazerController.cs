@@ -69,11 +69,9 @@ public class StarGazerController : MonoBehaviour {
     /// </summary>
     public IEnumerator shoot1() {
         can_shoot_1 = false;
-        Transform tmp_shoot;
         for (int i = 0; i < 50; i++) {
             if (i % 2 == 0) {
-                tmp_shoot = Instantiate(shoot, spawn_position_1.position, Quaternion.identity) as Transform;
-                tmp_shoot.gameObject.GetComponent<Shoot2> ().speed = 2+(i/10f);
+                Instantiate(shoot, spawn_position_1.position, Quaternion.identity).GetComponent<Shoot2> ().speed = 2+(i/10f);
             }
             yield return new WaitForEndOfFrame();    
         }
@@ -82,11 +80,9 @@ public class StarGazerController : MonoBehaviour {
     }
     public IEnumerator shoot2() {
         can_shoot_2 = false;
-		Transform tmp_shoot;
         for (int i = 0; i < 50; i++) {
             if (i % 2 == 0) {
-				tmp_shoot = Instantiate(shoot, spawn_position_2.position, Quaternion.identity) as Transform;
-                tmp_shoot.gameObject.GetComponent<Shoot2> ().speed = 2+(i/10f);;
+				Instantiate(shoot, spawn_position_2.position, Quaternion.identity).GetComponent<Shoot2> ().speed = 2+(i/10f);
             }
             yield return new WaitForEndOfFrame();    
         }

@@ -30,11 +30,9 @@ public class WipShoot : MonoBehaviour {
     /// </summary>
     public IEnumerator Shoot() {
         can_shoot = false;
-        GameObject tmp_shoot;
         for (int i = 0; i < 50; i++) {
             if (i % 2 == 0) {
-                tmp_shoot = Instantiate(shoot, spawn_position.position, Quaternion.identity) as GameObject;
-                tmp_shoot.gameObject.GetComponent<Shoot2>().speed = 3 + (i / 10f);
+                Instantiate(shoot, spawn_position.position, Quaternion.identity).GetComponent<Shoot2>().speed = 3 + (i / 10f);
             }
             yield return new WaitForEndOfFrame();
         }
