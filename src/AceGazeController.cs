@@ -35,14 +35,14 @@ public class AceGazeController : MonoBehaviour
 	{
 		if (GameManager.instance.game_state != "Defeated")
 		{
-			Vector3 vector = Camera.main.WorldToViewportPoint(transform.position);
+			Vector3 screen_pos = Camera.main.WorldToViewportPoint(transform.position);
 			// Viewport y above 0.75 or below 0.25 decelerates by accel each frame, turning the
 			// bounce smoothly; between those bands speed snaps to plus or minus max_speed.
-			if (vector.y >= 0.75f && speed > -max_speed)
+			if (screen_pos.y >= 0.75f && speed > -max_speed)
 			{
 				speed -= accel;
 			}
-			else if (vector.y <= 0.25f && speed < max_speed)
+			else if (screen_pos.y <= 0.25f && speed < max_speed)
 			{
 				speed += accel;
 			}
@@ -59,7 +59,7 @@ public class AceGazeController : MonoBehaviour
 			}
 			// Fires only once the enemy is on screen horizontally; ShootDelay clears can_shoot at
 			// once, so one shot per delay.
-			if (can_shoot && vector.x < 1f)
+			if (can_shoot && screen_pos.x < 1f)
 			{
 				Instantiate(shoot, spawn_shoot.position, Quaternion.identity);
 				StartCoroutine(ShootDelay(shoot_delay));

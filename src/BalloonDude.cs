@@ -31,9 +31,9 @@ public class BalloonDude : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 vector = Camera.main.WorldToViewportPoint(transform.position);
+		Vector3 screen_pos = Camera.main.WorldToViewportPoint(transform.position);
 		// Music switch is requested every frame while on screen, not once.
-		if (vector.x <= 1f)
+		if (screen_pos.x <= 1f)
 		{
 			GameManager.instance.switchMusic(2);
 		}
@@ -43,11 +43,11 @@ public class BalloonDude : MonoBehaviour
 		}
 		// Reversal fires only while moving outward beyond the band, so an enemy pushed far past it
 		// returns rather than jitters.
-		if ((vector.y > 0.8f && vertical_speed > 0f) || (vector.y < 0.2f && vertical_speed < 0f))
+		if ((screen_pos.y > 0.8f && vertical_speed > 0f) || (screen_pos.y < 0.2f && vertical_speed < 0f))
 		{
 			vertical_speed *= -1f;
 		}
-		if (vector.x <= 0.8f)
+		if (screen_pos.x <= 0.8f)
 		{
 			// Stopping the parallax freezes the boss at 0.8 of the viewport while it fights.
 			gameObject.GetComponent<BulletHellParallax>().parallax_speed = 0f;
